@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Sends once on start and again on every trigger entry. messageTo must name an existing object.
+/// </summary>
+public class OnCrash : MonoBehaviour
+{
+	public string messageTo;
+	public string MessageWhat;
+	void Start()
+	{
+		GameObject.Find(messageTo).SendMessage(MessageWhat);
+	}
+	
+	void Update()
+	{
+		
+	}
+
+	void OnTriggerEnter(Collider collision) 
+	{
+		GameObject.Find(messageTo).SendMessage(MessageWhat);
+	}
+
+}
