@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Linq;
-using P31;
 using System;
 
 public class gamewin : MonoBehaviour {

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DinoTarget : MonoBehaviour
+{
+	public static int dinokilled;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Hit_Body : MonoBehaviour
+{
+	public static int zombieCount;
+}
