@@ -145,6 +145,8 @@ public class Host
 		Animation animation = go.animation;
 		if (animation != null && animation.playing != null) notes.Add("animation " + animation.playing);
 		if (go.renderer != null && !go.renderer.enabled) notes.Add("not drawn");
+		foreach (MonoBehaviour script in go.GetComponentsInChildren<MonoBehaviour>())
+			if (script.gameObject == go && !script.enabled) notes.Add(script.GetType().Name + " off");
 		return notes.Count == 0 ? go.name : go.name + " (" + string.Join(", ", notes) + ")";
 	}
 }

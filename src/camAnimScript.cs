@@ -82,6 +82,8 @@ public class camAnimScript : MonoBehaviour {
 			camIndex=0;
 			switchCam();
 			currentScene = "starting";
+			// On a fresh start the starting panel is shown after 5 seconds.
+			Invoke("showstarting",5.0f);
 		}
 	
 	
@@ -96,10 +98,6 @@ public class camAnimScript : MonoBehaviour {
 		GunSelUI.SetActive(false);
 		StartingUI.SetActive(false);
 	
-		// After 5 seconds the starting panel is shown and currentScene is forced back to
-		// "starting". This happens even when the scene began at gun selection.
-		Invoke("showstarting",5.0f);
-
 		if(gameConfigs.mee)
 			gameConfigs.mee.runActions(gameConfigs.MENU_page);
 

@@ -205,9 +205,8 @@ public class levelScript : MonoBehaviour
         healthBar.SetActive(false);
         HeadShotTxt.text = string.Empty;
 
-        // Notes are indexed by the level number, not number minus 1. Level 10 needs notes to hold
-        // at least 11 entries.
-        levelScript. mee.notes[LevelSelection.clickedLevel ].enabled = true ; 
+        // One note per level, indexed by the level number minus 1.
+        levelScript. mee.notes[LevelSelection.clickedLevel - 1].enabled = true ; 
 
         mainCam.SetActive(true);
 

@@ -42,6 +42,11 @@ public sealed class Game
 		return this;
 	}
 
+	/// <summary>Runs frames until the scene that a script asked for has opened.</summary>
+	public Game Settle() { return Run("wait 0.1"); }
+
 	public static string Text(string name) { return GameObject.Find(name).guiText.text; }
 	public static bool Shown(string name) { return GameObject.Find(name) != null; }
+	public static T Script<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
+	public static string Scene { get { return Application.loadedLevelName; } }
 }
