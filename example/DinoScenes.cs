@@ -89,7 +89,7 @@ public static class DinoScenes
 		landmine.blastClip = Clip("blast");
 		Solid("truck", 0, 0, 0);
 		for (int i = 1; i <= 3; i++) Solid("dino" + i, i * 4, 0, 40).tag = "Enemy";
-		OnCrash relay = Obj("crashRelay").AddComponent<OnCrash>();
+		OnCrash relay = Solid("crashRelay", 0, 0, 10, true).AddComponent<OnCrash>();
 		relay.messageTo = "GameManager";
 		relay.MessageWhat = "addComming";
 	}

@@ -12,7 +12,7 @@ public class Landmite : MonoBehaviour
 
     /// <summary>
     /// Any collision sets off the mine. It spawns an explosion, plays the blast sound and, 1.5 s
-    /// later, sends "LevelFails" to the GameManager-tagged object.
+    /// later, sends "Level_Fail" to the GameManager-tagged object.
     /// </summary>
     void OnCollisionEnter(Collision col)
     {
@@ -42,7 +42,7 @@ public class Landmite : MonoBehaviour
     IEnumerator ShowLevelFails()
     {
         yield return new WaitForSeconds(1.5f);
-        GameObject.FindWithTag("GameManager").SendMessage("LevelFails");
+        GameObject.FindWithTag("GameManager").SendMessage("Level_Fail");
       
     }
 

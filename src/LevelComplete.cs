@@ -40,8 +40,7 @@ public class LevelComplete : MonoBehaviour
         // level leaves the saved count unchanged.
         if(SelectLevel.LevelNum>= PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))
         {
-            SelectLevel.LevelNum++;
-            PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, SelectLevel.LevelNum);
+            PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, SelectLevel.LevelNum + 1);
         }
         Ach= GUIUtils.FindAndFit("Ach");
         Lb=GUIUtils.FindAndFit("Lb");
@@ -71,8 +70,8 @@ public class LevelComplete : MonoBehaviour
        "time", 1, "delay", 0.65));
         iTween.MoveTo(Fb.gameObject, iTween.Hash("x", Fbpos.x, "y", Fbpos.y, "z", Fbpos.z,
        "time", 1, "delay", 0.7));
-        // This uses LevelNum after any increment above. LevelNum must stay within 1 to 10 or the
-        // array lookup throws.
+        // Scores the level just finished. LevelNum must stay within 1 to 10 or the array lookup
+        // throws.
         Menu.LevelScore = TargetLevelScore[SelectLevel.LevelNum-1];
         
         // The integer overload excludes the upper bound, so the bonus is 100 to 499.
@@ -97,10 +96,10 @@ public class LevelComplete : MonoBehaviour
 
     void MovementControl(Vector2 position)
     {
-        // Runs on every click before any button test, so each tap raises LevelNum by one.
-        SelectLevel.LevelNum++;
         if (Nextbtn.GetScreenRect().Contains(position))
         {
+            // Only Next moves on to the following level.
+            SelectLevel.LevelNum++;
             // The Loading scene reads this name to decide which scene to open.
             Loading.levelName = "Level" + SelectLevel.LevelNum;
             Application.LoadLevel("SelectGun");

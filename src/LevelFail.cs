@@ -74,7 +74,7 @@ public class LevelFail : MonoBehaviour
        "time", 1, "delay", 0.33f));
         iTween.MoveTo(LevelFailBg.gameObject, iTween.Hash("x", LevelFailBgpos.x, "y", LevelFailBgpos.y, "z", LevelFailBgpos.z,
        "time", 1, "delay", 0.4f));
-        Invoke("addDelayLCompl", 2.0f);
+        Invoke("addComming", 2.0f);
     }
     void CheckDinoStatus()
     {
@@ -83,11 +83,13 @@ public class LevelFail : MonoBehaviour
             case 1:
                 if(DinoCount>=1)
                 {
+                    Level_Fail();
                 }
             break;
             case 2:
                 if(DinoCount>=2)
                 {
+                    Level_Fail();
                 }
             break;
         }
