@@ -90,7 +90,7 @@ namespace UnityEngine
 			T c = new T();
 			c.gameObject = this;
 			components.Add(c);
-			if (c is MonoBehaviour) Engine.Activate(this);
+			if (c is MonoBehaviour) Engine.Activate(this, true);
 			return c;
 		}
 
