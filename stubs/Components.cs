@@ -34,10 +34,7 @@ namespace UnityEngine
 		public Material material = new Material();
 	}
 
-	public class AudioClip : Object
-	{
-		public float length = 1;
-	}
+	public class AudioClip : Object { }
 
 	public class AudioSource : Behaviour
 	{
@@ -84,7 +81,6 @@ namespace UnityEngine
 		public bool Play(string name) { playing = name; return true; }
 		public void CrossFade(string name) { playing = name; }
 		public void CrossFade(string name, float fadeLength) { playing = name; }
-		public bool IsPlaying(string name) { return playing == name; }
 	}
 
 	public class Light : Behaviour
@@ -160,7 +156,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public float distance;
-		public Vector3 point;
 	}
 
 	public static class Physics
@@ -186,7 +181,7 @@ namespace UnityEngine
 				}
 				near = Math.Max(near, 0);
 				if (near <= far && near < hit.distance)
-					hit = new RaycastHit { collider = c, distance = near, point = ray.origin + ray.direction * near };
+					hit = new RaycastHit { collider = c, distance = near };
 			}
 			return hit.collider != null;
 		}

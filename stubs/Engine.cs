@@ -51,7 +51,6 @@ namespace UnityEngine
 			return scenes.FindIndex(s => string.Equals(s.Key, name, StringComparison.OrdinalIgnoreCase));
 		}
 
-		internal static string SceneName(int index) { return scenes[index].Key; }
 		internal static int SceneCount { get { return scenes.Count; } }
 
 		/// <summary>Takes the object out of the world, as an asset to copy; under a name, Resources.Load finds it.</summary>
@@ -251,7 +250,6 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		public static float deltaTime { get; internal set; }
-		public static float time { get { return (float)Engine.clock; } }
 	}
 
 	public static class Input
@@ -295,7 +293,6 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value) { Engine.prefs[key] = value; }
 		public static void SetString(string key, string value) { Engine.prefs[key] = value; }
-		public static void DeleteAll() { Engine.prefs.Clear(); }
 	}
 
 	public static class Debug
