@@ -204,6 +204,7 @@ void updateScore()
 			// Home returns to the menu through the Loading scene without changing clickedLevel.
 			Loading.levelName = "menu";
 			Application.LoadLevel("Loading");
+			camAnimScript.bgPlaying = false;
 		}  
 	}
 }

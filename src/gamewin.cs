@@ -224,6 +224,7 @@ public class gamewin : MonoBehaviour {
 			// Loading.levelName.
 			Loading.levelName = "menu";
 			Application.LoadLevel("Loading");
+			camAnimScript.bgPlaying = false;
 			
 		}
 		// A click that lands on both buttons would trigger both loads, and the later LoadLevel
@@ -232,6 +233,7 @@ public class gamewin : MonoBehaviour {
 		{	
 			Loading.levelName = "menu";
 			Application.LoadLevel("Loading");
+			camAnimScript.bgPlaying = false;
 		}
 
 	}

@@ -365,6 +365,7 @@ public class levelComplete : MonoBehaviour
         {
             Loading.levelName = "menu";
             Application.LoadLevel("Loading");
+            camAnimScript.bgPlaying = false;
         }
         // *****************
 

@@ -87,6 +87,7 @@ public class levelFailed : MonoBehaviour {
         {
             Loading.levelName = "menu";
             Application.LoadLevel("loading");
+            camAnimScript.bgPlaying = false;
         }
     }
 

@@ -90,6 +90,23 @@ public class SniperResultTests
 	}
 
 	[Fact]
+	public void EveryWayBackToTheMenuAfterALevelBringsBackItsMusic()
+	{
+		string[] screens = { "levelComplete home", "levelFailed home", "gamewin next", "gamewin home", "GameWin_ home" };
+		foreach (string screen in screens)
+		{
+			string[] button = screen.Split(' ');
+			Game game = new Game().Run("load LEVEL1", "click acceptBtn", "load " + button[0], "wait 0.5", "click " + button[1], "wait 2");
+			Assert.Equal("menu", Game.Scene);
+			Assert.True(Game.Script<AudioSource>("BGsound").isPlaying, screen);
+			Assert.Equal("menuMusic", Game.Script<AudioSource>("BGsound").clip.name);
+			game.Run("send camAnim lvlToGun");
+			Assert.Equal("gunMusic", Game.Script<AudioSource>("BGsound").clip.name);
+			Assert.DoesNotContain("Exception", game.Log);
+		}
+	}
+
+	[Fact]
 	public void LevelFailedShowsTheMoneyAndRetriesTheSameLevel()
 	{
 		Game game = new Game().Run("pref TotalMoney 2500", "set LevelSelection.clickedLevel 6", "load levelFailed");
