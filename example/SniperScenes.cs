@@ -62,6 +62,7 @@ public static class SniperScenes
 			CharController1 soldier = body.AddComponent<CharController1>();
 			soldier.cam = Cam("soldierCam" + i, false, (i - 2) * 3, 2, 28, body);
 			soldier.tweenPos = Obj("tweenPos" + i, (i - 2) * 3, 1, 20, enemy).transform;
+			soldier.tweenPos.eulerAngles = new Vector3(10, 0, 0);
 			soldier.shootAi = Clip("enemyShot");
 		}
 		Obj("Script").AddComponent<Level_Script>().filledPos = new bool[] { true, true, true };

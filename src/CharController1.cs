@@ -55,7 +55,7 @@ public class CharController1 : MonoBehaviour {
         {
             eneTimer = 0;
         }
-        if (eneTimer == 4 || eneTimer == 8 || eneTimer == 12 || eneTimer == 16 || eneTimer == 20)
+        if (eneTimer == 4 || eneTimer == 8 || eneTimer == 12 || eneTimer == 16 || eneTimer == 0)
         {
             if (isAlive)
             {
@@ -175,7 +175,7 @@ public class CharController1 : MonoBehaviour {
         // The kill camera flies to tweenPos over 2 seconds. With timeScale at 0.5 from below, that
         // takes about 4 real seconds.
         iTween.MoveTo(cam.gameObject, iTween.Hash("x", tweenPos.transform.position.x, "y", tweenPos.transform.position.y, "z", tweenPos.transform.position.z, "time", 2, "delay", 0));
-        iTween.RotateTo(cam.gameObject, iTween.Hash("x", tweenPos.transform.rotation.x, "z", tweenPos.transform.rotation.z, "time", 2, "delay", 0));
+        iTween.RotateTo(cam.gameObject, iTween.Hash("x", tweenPos.transform.eulerAngles.x, "z", tweenPos.transform.eulerAngles.z, "time", 2, "delay", 0));
         cam.depth = 1;
         // Slow motion for the replay. CamReset sets timeScale back to 1 after its scaled 2 second
         // wait, which is about 4 real seconds at this speed.

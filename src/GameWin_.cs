@@ -82,14 +82,18 @@ public class GameWin_ : MonoBehaviour {
         {
             case 1:
                 // Level 1 measures only seconds remaining; the other levels also check
-                // minuteRemaining.
+                // minuteRemaining. More than 30 seconds gives 3, more than 15 gives 2, else 1.
                 if (timerClass.timeRemaining > 30f)
                 {
                     timeBonusAssigned = 3;
                 }
-                else if (timerClass.timeRemaining < 30f && timerClass.timeRemaining > 15f)
+                else if (timerClass.timeRemaining <= 30f && timerClass.timeRemaining > 15f)
                 {
                     timeBonusAssigned = 2;
+                }
+                else
+                {
+                    timeBonusAssigned = 1;
                 }
                 updateScore();
                 break;

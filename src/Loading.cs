@@ -13,12 +13,14 @@ public class Loading : MonoBehaviour
     public Texture2D wheelTexture;
     GUITexture loadingBg;
     float min;
+    bool loading;
 
 	// Use this for initialization
 	void Start ()
     {
         loadingBg = GameObject.Find("loadingBg").guiTexture;
         loadingBg.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
+        wheelPosition = new Rect(Screen.width / 2 - Screen.height * 0.1f, Screen.height / 2 - Screen.height * 0.1f, Screen.height * 0.2f, Screen.height * 0.2f);
 
     }
     void Update()
@@ -27,9 +29,10 @@ public class Loading : MonoBehaviour
         angle += 100f * Time.deltaTime;
         float oi = Application.GetStreamProgressForLevel(levelName);
         if (min <= oi) min++;
-        // Progress reaches 1 when the level is ready. The scene switch happens one second later.
-        if (Application.GetStreamProgressForLevel(levelName) == 1)
+        // Progress reaches 1 when the level is ready. The scene switch happens one second later, once.
+        if (Application.GetStreamProgressForLevel(levelName) == 1 && !loading)
         {
+            loading = true;
             StartCoroutine(wait());
         }
     }

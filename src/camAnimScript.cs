@@ -53,12 +53,13 @@ public class camAnimScript : MonoBehaviour {
 	public static int showedtime = 0;
 	// Use this for initialization
 	void Start () {
-		// On the very first run the flag is saved and the scene reloads, so the rest of Start runs
-		// again in the reloaded scene.
+		// On the very first run the flag is saved and the scene reloads; the rest of Start runs only
+		// in the reloaded scene.
 		if(PlayerPrefs.GetInt("FirstLoad")== 0 ){
 			PlayerPrefs.SetInt("FirstLoad",1);
 			Debug.Log("First Load");
 			Application.LoadLevel(Application.loadedLevel);
+			return;
 		}
 
 		// This is a static counter, so it keeps counting across scene reloads for as long as the

@@ -405,8 +405,7 @@ public class levelScript : MonoBehaviour
 
                 break;
 
-            // A level outside 1–10 sets clickedLevel to 1 for later scenes. No target or accept
-            // button is set here.
+            // A level outside 1–10 sets clickedLevel to 1 for later scenes and is played as level 1.
             default:
 
 
@@ -415,7 +414,7 @@ public class levelScript : MonoBehaviour
                 currentLevel = 1;
                 LevelSelection.clickedLevel = 1;
 
-                break;
+                goto case 1;
         }
 
 

@@ -30,6 +30,10 @@ public class SniperLevelTests
 			new Game().Run("set LevelSelection.clickedLevel " + level, "load LEVEL" + level);
 			Assert.Equal("Kill " + targets[level - 1] + " Enemies.", Game.Text("targetTxt"));
 		}
+		Game game = new Game().Run("set LevelSelection.clickedLevel 11", "load LEVEL1", "click acceptBtn");
+		Assert.Equal("Kill 3 Enemies.", Game.Text("targetTxt"));
+		Assert.Equal(1, Time.timeScale);
+		Assert.DoesNotContain("Exception", game.Log);
 	}
 
 	[Fact]
@@ -90,6 +94,7 @@ public class SniperLevelTests
 		game.Run("wait 3.9");
 		Assert.True(Game.Shown("soldierCam2"));
 		Assert.Equal(20f, GameObject.Find("soldierCam2").transform.position.z, 0.5f);
+		Assert.Equal(10f, GameObject.Find("soldierCam2").transform.eulerAngles.x, 0.5f);
 		game.Run("wait 0.3");
 		Assert.False(Game.Shown("soldierCam2"));
 		Assert.Equal(1, Time.timeScale);

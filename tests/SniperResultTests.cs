@@ -77,6 +77,12 @@ public class SniperResultTests
 		new Game().Run("set LevelSelection.clickedLevel 2", "set levelScript.currentTarget 5", "set timerClass.timeRemaining 20", "load GameWin_");
 		Assert.Equal("100", Game.Text("timeBonusScoreTxt"));
 		Assert.Equal(0, PlayerPrefs.GetInt("unlockLevels"));
+		string[] secondsAndBonus = { "40 150", "30 100", "10 50" };
+		foreach (string pair in secondsAndBonus)
+		{
+			new Game().Run("set LevelSelection.clickedLevel 1", "set timerClass.timeRemaining " + pair.Split(' ')[0], "load GameWin_");
+			Assert.Equal(pair.Split(' ')[1], Game.Text("timeBonusScoreTxt"));
+		}
 	}
 
 	[Fact]
