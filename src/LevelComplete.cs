@@ -114,7 +114,7 @@ public class LevelComplete : MonoBehaviour
         if (Ach.GetScreenRect().Contains(position) && Ach.gameObject.activeInHierarchy == true)
         {
         }
-        if (Fb.GetScreenRect().Contains(position) && Ach.gameObject.activeInHierarchy == true)
+        if (Fb.GetScreenRect().Contains(position) && Fb.gameObject.activeInHierarchy == true)
         {
             GameConfigs2015.shareNew();
         }

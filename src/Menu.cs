@@ -146,8 +146,8 @@ public class Menu: MonoBehaviour {
 		GameObject.Find("Footstepssound").GetComponent<AudioSource>().volume = 0;
 	}
 	/// <summary>
-	/// The roar starts at 7.5 seconds. At 16 seconds the source is given the idle clip and set to
-	/// loop.
+	/// The roar starts at 7.5 seconds. At 16 seconds the source is given the idle clip, set to loop
+	/// and played.
 	/// </summary>
 	IEnumerator dinosound()
 	{
@@ -158,6 +158,7 @@ public class Menu: MonoBehaviour {
 		yield return new WaitForSeconds(8.5f);
 		GameObject.Find("Dinosound").GetComponent<AudioSource>().clip =Idledinosound;
 		GameObject.Find("Dinosound").GetComponent<AudioSource>().loop =true;
+		GameObject.Find("Dinosound").GetComponent<AudioSource>().Play();
 	}
 
 	

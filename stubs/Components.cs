@@ -38,10 +38,13 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
+		AudioClip current;
 		public float volume = 1, panLevel = 1;
 		public bool loop, playOnAwake = true;
 		public bool isPlaying { get; private set; }
+
+		/// <summary>A new clip stops the one playing; it waits for Play.</summary>
+		public AudioClip clip { get { return current; } set { if (value != current) isPlaying = false; current = value; } }
 
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }

@@ -33,6 +33,9 @@ public class DinoTests
 		Assert.Equal(0.84f, Place("Lb").y, 0.01f);
 		Assert.Equal("sneep", Game.Script<Animation>("Dino").playing);
 		Assert.Equal(new Vector3(4, 3, -4).ToString(), Place("Main Camera").ToString());
+		game.Run("wait 1");
+		Assert.Equal("idleDino", Game.Script<AudioSource>("Dinosound").clip.name);
+		Assert.True(Game.Script<AudioSource>("Dinosound").isPlaying);
 	}
 
 	[Fact]
