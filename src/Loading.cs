@@ -27,8 +27,7 @@ public class Loading : MonoBehaviour
     {
         // Turns 100 degrees per second, independent of frame rate.
         angle += 100f * Time.deltaTime;
-        float oi = Application.GetStreamProgressForLevel(levelName);
-        if (min <= oi) min++;
+        if (min <= Application.GetStreamProgressForLevel(levelName)) min++;
         // Progress reaches 1 when the level is ready. The scene switch happens one second later, once.
         if (Application.GetStreamProgressForLevel(levelName) == 1 && !loading)
         {
