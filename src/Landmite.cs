@@ -26,12 +26,12 @@ public class Landmite : MonoBehaviour
         if (col.gameObject.name == "truck")
         {
             // The list includes the mine's own transform, so the mine itself is hidden too.
-            Transform[] ship = gameObject.GetComponentsInChildren<Transform>();
+            Transform[] parts = gameObject.GetComponentsInChildren<Transform>();
             AudioSource.PlayClipAtPoint(blastClip, GameObject.FindWithTag("MainCamera").transform.position);
-            foreach (Transform thg in ship)
+            foreach (Transform part in parts)
             {
-                thg.transform.renderer.enabled = false;
-                print(thg.name + "...");
+                part.transform.renderer.enabled = false;
+                print(part.name + "...");
            }
             blastEffect.gameObject.SetActive(true);
             blastEffect.particleSystem.Play();
