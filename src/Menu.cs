@@ -164,7 +164,7 @@ public class Menu: MonoBehaviour {
 	
 	void Update() {
 		if(Input.GetMouseButtonDown(0)) {
-			MovingControls((Vector2)Input.mousePosition);
+			MovingControls(Input.mousePosition);
 		}
 
 		// walkkdino lets StopDino start only once while dinowalk stays true across frames.
@@ -276,7 +276,7 @@ public class Menu: MonoBehaviour {
 		
 		if(clickCount==4)
 		{
-			GameObject clone1 = (GameObject)Instantiate(DustEffect,cube5.gameObject.transform.position,cube5.gameObject.transform.rotation);
+			Instantiate(DustEffect,cube5.gameObject.transform.position,cube5.gameObject.transform.rotation);
 			play.gameObject.SetActive(true);
 			store.gameObject.SetActive(true);
 			moregames.gameObject.SetActive(true);
